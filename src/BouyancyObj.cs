@@ -33,11 +33,8 @@ public class BouyancyObj : MonoBehaviour
 
             for (int i = 0; i < floatPoints.Count; i++)
             {
-                var pointPos = floatPoints[i].transform.position;
                 // Converted to local space so the settling loop below works in the object's frame.
                 Vector3 undisplacepos = transform.InverseTransformPoint(wave.WaveDisplacement(floatPoints[i].transform.position));
-                Vector3 distance = Vector3.zero;
-                Vector3 test = Vector3.zero;
 
                 Vector3 startPos = transform.InverseTransformPoint(floatPoints[i].transform.position);
                 Vector3 dirToCenter;
